@@ -55,11 +55,12 @@ namespace PrintPlugins
             m_strReportPath = GetSampleRootPath();
             RegisterGridppReport();
             InitializeComponent();
+            Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(ReportFetchRecord);
         }
         public static string GetSampleRootPath()
         {
             String strPath;
-            strPath = Application.StartupPath.ToLower();
+            strPath = Application.StartupPath;
             return strPath + "\\Report\\";
         }
 
@@ -259,6 +260,26 @@ namespace PrintPlugins
             }
 
             m_bInitOK = true;
+        }
+
+        private void PrintFiled(string strFileName)	 //载入模板、填入参数并生成预览
+        {
+            m_strReportTemplPath = strFileName;
+            Report.LoadFromFile(m_strReportTemplPath);
+
+            string[] strNames = { "CompanyName", "CompanyAddr", "CompanyContactPersion", "CompanyTel", "CompanyFax", "Title1", "Title2", "Foot1", "Foot2" };
+            string[] strValues = { m_strCompanyName, m_strCompanyAddr, m_strCompanyContactPersion, m_strCompanyTel, m_strCompanyFax, m_strTitle1, m_strTitle2, m_strFoot1, m_strFoot2 };
+            for (int i = 0; i < strNames.Length; ++i)
+            {
+                IGRParameter parameter = Report.ParameterByName(strNames[i]);
+                if (parameter != null)  //模板中声明了的参数
+                {
+                    parameter.AsString = strValues[i];
+                }
+            }
+
+            axGRPrintViewer1.Report = Report;
+            axGRPrintViewer1.Start();
         }
 
         private void COPI01_PRINT(string strCopID)
