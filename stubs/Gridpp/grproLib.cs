@@ -191,11 +191,11 @@ namespace grproLib
         //读取文本格式模板中的标题、参数和明细网格字段
         public bool LoadFromFile(string strFileName)
         {
+            Clear();
             if (!File.Exists(strFileName))
             {
                 return false;
             }
-            Clear();
             Stack<string> blocks = new Stack<string>();
             GRField field = null;
             GRParameter parameter = null;
