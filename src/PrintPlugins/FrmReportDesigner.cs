@@ -65,7 +65,7 @@ namespace PrintPlugins {
 
             if (currentReport.DetailGrid !=null)
             {
-                currentReport.DetailGrid.Recordset.ConnectionString = "currentReport.DetailGrid.Recordset.ConnectionString";
+                currentReport.DetailGrid.Recordset.ConnectionString = currentReport.DetailGrid.Recordset.ConnectionString;   //保留模板自己的连接串
             }
 
 

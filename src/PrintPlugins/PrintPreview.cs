@@ -195,15 +195,16 @@ namespace PrintPlugins
 
                             string strNUM = rswMatchs[i].grField.Value.ToString();   //数量
 
-                            int iPiece = int.Parse(strUNITPIECE); //换算数
-                            int iNUM = int.Parse(strNUM, System.Globalization.NumberStyles.Number);//数量
-                            //如果单位是标准子单位则数量数算
+                            int iPiece; //换算数，为空时作 0
+                            int.TryParse(strUNITPIECE, out iPiece);
+                            double iNUM = double.Parse(strNUM, System.Globalization.NumberStyles.Number);//数量，可有小数
+                            //如果单位是标准子单位则数量数算(换算数为 0 时不换算)
 
                             string strTmpUnitName = "";
-                            if (strUNITLEVEL == "1" && strUNITNO == strUNIT)
+                            if (strUNITLEVEL == "1" && strUNITNO == strUNIT && iPiece != 0)
                             {
-                                int iQuotient = iNUM / iPiece;//求除
-                                int iRemainder = iNUM % iPiece;//求余
+                                int iQuotient = (int)(iNUM / iPiece);//求除
+                                double iRemainder = iNUM % iPiece;//求余
                                 if (iRemainder == 0)
                                 {
                                     //数量 主单位名称
@@ -364,12 +365,14 @@ namespace PrintPlugins
                 {
                     case "0":
                         strFileName = string.Format("{0}copi05_58mm.grf", m_strReportPath);
+                        m_strReportTemplBakPath = string.Format("{0}backup\\copi05_58mm.grf", m_strReportPath);
                         break;
                     case "1":
                         strFileName = string.Format("{0}copi05_80mm.grf", m_strReportPath);
                         break;
                     case "2":
                         strFileName = string.Format("{0}copi09_A4.grf", m_strReportPath);
+                        m_strReportTemplBakPath = string.Format("{0}backup\\copi09_A4.grf", m_strReportPath);
                         break;
                     default:
                         strFileName = string.Format("{0}copi05_80mm.grf", m_strReportPath);

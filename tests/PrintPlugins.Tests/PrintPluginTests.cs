@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ERP.Plugins;
 using grproLib;
 using Mono.Data.Sqlite;
 using PluginHost;
@@ -160,16 +161,71 @@ namespace PrintPlugins.Tests
             Assert.Contains("\t3\tP01\t苹果\t500g\t\t\tNORM", strOut);
         }
 
-        //库存初始化：主单位整除、有余数，及单位等级不为 1
+        //库存初始化：主单位整除、有余数，单位等级不为 1，换算数为空或 0，数量有小数
         [Fact]
         public void OpeningStockConvertsUnits()
         {
-            string strOut = RunHost(MakeDatabase(Customer + "INSERT INTO INVI93(IA001) VALUES('K001');"
-                + "INSERT INTO INVI94(IB001,IB002,IB003,IB005,IB006) VALUES('K001','P01','箱',36,1),('K001','P01','箱',30,2),('K001','P02','箱',30,3);"),
+            string strOut = RunHost(MakeDatabase(Customer + "INSERT INTO INVI15(MB001,MB005,MB006,MB007,MB008) VALUES('P03','箱',1,'个',NULL),('P04','箱',1,'个',0);"
+                + "INSERT INTO INVI93(IA001) VALUES('K001');"
+                + "INSERT INTO INVI94(IB001,IB002,IB003,IB005,IB006) VALUES('K001','P01','箱',36,1),('K001','P01','箱',30,2),('K001','P02','箱',30,3),"
+                + "('K001','P03','箱',5,4),('K001','P04','箱',5,5),('K001','P01','箱',18.5,6);"),
                 "PRINT", "INVI93_2", "K001");
             Assert.Contains("\t1\tP01\t苹果\t500g\t\t3 箱 \t", strOut);
             Assert.Contains("\t2\tP01\t苹果\t500g\t\t2 箱 6 个 \t", strOut);
             Assert.Contains("\t3\tP02\t梨\t1kg\t\t30 个\t", strOut);
+            Assert.Contains("\t4\tP03\t\t\t\t5 个\t", strOut);
+            Assert.Contains("\t5\tP04\t\t\t\t5 个\t", strOut);
+            Assert.Contains("\t6\tP01\t苹果\t500g\t\t1 箱 6.5 个 \t", strOut);
+        }
+
+        //还原到默认格式：小票选了 A4 时，由 A4 模板自己的备份还原
+        [Fact]
+        public void RestoresChosenTemplate()
+        {
+            SqliteFunction.RegisterFunction(typeof(AccessIif));
+            SqliteConnection connection = new SqliteConnection("Data Source=" + MakeDatabase(Sale));
+            connection.Open();
+            YesContext context = new YesContext(new HostContext(connection, null, "COPI05", "S001", "2"));
+            string strTemplate = Path.Combine(m_strBin, "Report", "copi09_A4.grf");
+            File.WriteAllText(strTemplate, "Object Report\nEnd");   //用户改过的模板
+            using (frmPrintPreview preview = new frmPrintPreview(context))
+            {
+                preview.m_bExitAll = true;
+                typeof(frmPrintPreview).GetField("m_strReportPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .SetValue(preview, Path.Combine(m_strBin, "Report") + "\\");   //测试进程的启动目录不是插件的目录
+                preview.LoadData(context);
+                typeof(frmPrintPreview).GetMethod("vistaButton4_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(preview, new object[] { null, EventArgs.Empty });
+            }
+            connection.Close();
+            Assert.Equal(File.ReadAllText(Path.Combine(m_strBin, "Report", "backup", "copi09_A4.grf")), File.ReadAllText(strTemplate));
+        }
+
+        //对每个提问都答“是”的宿主，数据库仍用示例宿主的
+        private class YesContext : IPluginContext
+        {
+            private readonly HostContext m_host;
+
+            public YesContext(HostContext host)
+            {
+                m_host = host;
+            }
+
+            public string TransString1 { get { return m_host.TransString1; } }
+            public string TransString2 { get { return m_host.TransString2; } }
+            public string TransString3 { get { return m_host.TransString3; } }
+            public bool IsAccessDatabase { get { return true; } }
+            public IDataBase m_IDataBase { get { return m_host; } }
+
+            public DialogResult MessageBoxEx(string text, string caption, string type)
+            {
+                return DialogResult.Yes;
+            }
+
+            public void evExcutePluginEx(string strPlugin, string strCommand, int iParam, string strTrans1, string strTrans2, string strTrans3,
+                string strTrans4, string strTrans5, string strTrans6, string strTrans7, string strTrans8)
+            {
+            }
         }
 
         //销售单按 POS 设置、销售小票按 TransString3 选模板
