@@ -195,7 +195,7 @@ namespace PrintPlugins
 
                             string strNUM = rswMatchs[i].grField.Value.ToString();   //数量
 
-                            int iPiece; //换算数，为空时作 0
+                            int iPiece; //换算数，为空或不是整数时作 0
                             int.TryParse(strUNITPIECE, out iPiece);
                             double iNUM = double.Parse(strNUM, System.Globalization.NumberStyles.Number);//数量，可有小数
                             //如果单位是标准子单位则数量数算(换算数为 0 时不换算)
