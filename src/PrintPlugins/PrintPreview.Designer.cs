@@ -142,7 +142,7 @@ namespace PrintPlugins
             this.vistaButton5.Name = "vistaButton5";
             this.vistaButton5.Size = new System.Drawing.Size(75, 28);
             this.vistaButton5.TabIndex = 0;
-            this.vistaButton5.Click += new System.EventHandler(this.vistaButton2_Click);
+            this.vistaButton5.Click += new System.EventHandler(this.vistaButton5_Click);
             // 
             // vistaButton2
             // 
@@ -159,7 +159,7 @@ namespace PrintPlugins
             this.vistaButton2.Name = "vistaButton2";
             this.vistaButton2.Size = new System.Drawing.Size(77, 28);
             this.vistaButton2.TabIndex = 0;
-            this.vistaButton2.Click += new System.EventHandler(this.vistaButton2_Click_1);
+            this.vistaButton2.Click += new System.EventHandler(this.vistaButton2_Click);
             // 
             // vistaButton1
             // 

@@ -1070,7 +1070,7 @@ namespace PrintPlugins
             Close();
         }
 
-        private void vistaButton2_Click(object sender, EventArgs e)
+        private void vistaButton5_Click(object sender, EventArgs e)
         {
             bool bRet = Report.Printer.PageSetupDialog();
             if (bRet) //状态位控制
@@ -1184,7 +1184,7 @@ namespace PrintPlugins
             axGRPrintViewer1.Start();
         }
 
-        private void vistaButton2_Click_1(object sender, EventArgs e)
+        private void vistaButton2_Click(object sender, EventArgs e)
         {
             saveFileDialog1.Filter = "Excel files(*.XLS)|*.XLS";
             saveFileDialog1.FilterIndex = 1;
