@@ -197,15 +197,15 @@ namespace PrintPlugins
 
                             int iPiece; //换算数，为空或不是整数时作 0
                             int.TryParse(strUNITPIECE, out iPiece);
-                            double iNUM = double.Parse(strNUM, System.Globalization.NumberStyles.Number);//数量，可有小数
+                            double dNUM = double.Parse(strNUM, System.Globalization.NumberStyles.Number);//数量，可有小数
                             //如果单位是标准子单位则数量数算(换算数为 0 时不换算)
 
                             string strTmpUnitName = "";
                             if (strUNITLEVEL == "1" && strUNITNO == strUNIT && iPiece != 0)
                             {
-                                int iQuotient = (int)(iNUM / iPiece);//求除
-                                double iRemainder = iNUM % iPiece;//求余
-                                if (iRemainder == 0)
+                                int iQuotient = (int)(dNUM / iPiece);//求除
+                                double dRemainder = dNUM % iPiece;//求余
+                                if (dRemainder == 0)
                                 {
                                     //数量 主单位名称
                                     strTmpUnitName = string.Format("{0} {1} ", iQuotient, strUNIT);
@@ -213,12 +213,12 @@ namespace PrintPlugins
                                 else
                                 {
                                     //数量 主单位名称  数量 主单位 
-                                    strTmpUnitName = string.Format("{0} {1} {2} {3} ", iQuotient, strUNIT, iRemainder, strUNIT2);
+                                    strTmpUnitName = string.Format("{0} {1} {2} {3} ", iQuotient, strUNIT, dRemainder, strUNIT2);
                                 }
                             }
                             else
                             {
-                                strTmpUnitName = string.Format("{0} {1}", iNUM, strUNIT2);
+                                strTmpUnitName = string.Format("{0} {1}", dNUM, strUNIT2);
                             }
                             rswMatchs[i].grField.Value = strTmpUnitName;
 
