@@ -63,11 +63,6 @@ namespace PrintPlugins {
             this.currentReportFullPath = openDialog.FileName;    //保存当前报表路径
             this.currentReport.LoadFromFile(this.currentReportFullPath);   //打开报表
 
-            if (currentReport.DetailGrid !=null)
-            {
-                currentReport.DetailGrid.Recordset.ConnectionString = currentReport.DetailGrid.Recordset.ConnectionString;   //保留模板自己的连接串
-            }
-
 
 
             this.axGRDesigner.Reload();     //打开路径并重新显示

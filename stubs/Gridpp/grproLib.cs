@@ -30,7 +30,6 @@ namespace grproLib
     public interface IGRRecordset
     {
         IGRFields Fields { get; }
-        string ConnectionString { get; set; }
         void Append();
         void Post();
         void Empty();
@@ -118,7 +117,6 @@ namespace grproLib
         public IGRRecordset Recordset { get { return this; } }
         public IGRFields Fields { get { return this; } }
         public int Count { get { return m_fields.Count; } }
-        public string ConnectionString { get; set; }
 
         public IEnumerator GetEnumerator()
         {
