@@ -59,9 +59,7 @@ namespace PrintPlugins
         }
         public static string GetSampleRootPath()
         {
-            String strPath;
-            strPath = Application.StartupPath;
-            return strPath + "\\Report\\";
+            return Application.StartupPath + "\\Report\\";
         }
 
         public static void RegisterGridppReport()
@@ -1197,7 +1195,7 @@ namespace PrintPlugins
                 GRExportType ExportType = GRExportType.gretXLS;
                 bool bExportAllPages = false;
                 bool bShowAfterExport = true;
-                strFileName = saveFileDialog1.FileName.ToString();
+                strFileName = saveFileDialog1.FileName;
                 if (File.Exists(strFileName) && m_context.MessageBoxEx("文件已经存在,是否要覆盖文件?", "提示", "2") == DialogResult.No)
                 {
                     return;
