@@ -243,19 +243,23 @@ namespace PrintPlugins
             IDataReader dr = m_context.m_IDataBase.GetDataReader(m_sqlBody);
             if (dr != null)
             {
-                if (m_strType == "INVI93" || m_strType == "INVI93_1" || m_strType == "INVI93_2" || m_strType == "INVI93_3")
+                try
                 {
-                    //获取所有数据
-                    FillRecordToReport_INVI93(Report, dr);	//通过IDataReader对象
+                    if (m_strType == "INVI93" || m_strType == "INVI93_1" || m_strType == "INVI93_2" || m_strType == "INVI93_3")
+                    {
+                        //获取所有数据
+                        FillRecordToReport_INVI93(Report, dr);	//通过IDataReader对象
+                    }
+                    else
+                    {
+                        //获取所有数据
+                        FillRecordToReport(Report, dr);	//通过IDataReader对象
+                    }
                 }
-                else
+                finally
                 {
-                    //获取所有数据
-                    FillRecordToReport(Report, dr);	//通过IDataReader对象
+                    dr.Close();     //填充出错时也关闭
                 }
-
-
-                dr.Close();
             }
 
             m_bInitOK = true;

@@ -178,6 +178,26 @@ namespace PrintPlugins.Tests
             Assert.Contains("\t6\tP01\t苹果\t500g\t\t1 箱 6.5 个 \t", strOut);
         }
 
+        //库存初始化：数量填不进报表时，数据读取器也要关闭，别的连接仍能写库
+        [Fact]
+        public void FailedFillClosesReader()
+        {
+            SqliteFunction.RegisterFunction(typeof(AccessIif));
+            string strFile = MakeDatabase(Customer + "INSERT INTO INVI93(IA001) VALUES('K001');"
+                + "INSERT INTO INVI94(IB001,IB002,IB003,IB005,IB006) VALUES('K001','P01','个',0.00001,1);");
+            SqliteConnection connection = new SqliteConnection("Data Source=" + strFile);
+            connection.Open();
+            YesContext context = new YesContext(new HostContext(connection, null, "INVI93_2", "K001", ""));
+            using (frmPrintPreview preview = new frmPrintPreview(context))
+            {
+                typeof(frmPrintPreview).GetField("m_strReportPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .SetValue(preview, Path.Combine(m_strBin, "Report") + "\\");
+                preview.LoadData(context);
+                Assert.Equal(1, Execute(strFile, "DELETE FROM INVI94; SELECT changes()"));
+            }
+            connection.Close();
+        }
+
         //还原到默认格式：小票选了 A4 时，由 A4 模板自己的备份还原
         [Fact]
         public void RestoresChosenTemplate()
