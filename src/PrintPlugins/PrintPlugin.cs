@@ -12,9 +12,11 @@ namespace PrintPlugins
             switch (strCommand)
             {
                 case "PRINT_DESIGNER":  //TransString1: 模板路径
-                    FrmReportDesigner frmDesigner = new FrmReportDesigner(context);
-                    frmDesigner.LoadData(context);
-                    frmDesigner.ShowDialog();
+                    using (FrmReportDesigner frmDesigner = new FrmReportDesigner(context))  //模态窗体关闭后释放
+                    {
+                        frmDesigner.LoadData(context);
+                        frmDesigner.ShowDialog();
+                    }
                     break;
                 case "PRINT_PREVIEW":   //TransString1: 单据类型, TransString2: 单号, TransString3: 小票宽度
                 case "PRINT":

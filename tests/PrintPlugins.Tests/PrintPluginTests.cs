@@ -144,6 +144,24 @@ namespace PrintPlugins.Tests
             Assert.Equal(FieldsOf(strSource), FieldsOf(strTarget));
         }
 
+        //设计器命令：用户关闭模态窗体后，窗体已释放
+        [Fact]
+        public void ClosedDesignerIsDisposed()
+        {
+            FrmReportDesigner designer = null;
+            Timer timer = new Timer();
+            timer.Tick += (sender, e) =>
+            {
+                timer.Stop();
+                designer = Application.OpenForms.OfType<FrmReportDesigner>().Single();
+                designer.Close();
+            };
+            timer.Start();
+            new PrintPlugin().Execute(new HostContext(null, null, Path.Combine(m_strBin, "Report", "copi09_A4.grf"), "", ""), "PRINT_DESIGNER");
+            timer.Dispose();
+            Assert.True(designer.IsDisposed);
+        }
+
         private static string[] FieldsOf(string strFile)
         {
             GridppReport report = new GridppReportClass();
